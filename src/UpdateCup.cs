@@ -8,6 +8,7 @@ using UnityScript.Lang;
 public class UpdateCup : MonoBehaviour
 {
     public exSpriteFont cupCountFont;
+    public string leaderboardId;
 
     public void Start()
     {
@@ -60,7 +61,7 @@ public class UpdateCup : MonoBehaviour
 
     public new void UpdateGameCenter()
     {
-
+        Social.ReportScore(PlayerInformation.goldCupCount, this.leaderboardId, delegate(bool success) { });
     }
 
     public void Main()
