@@ -181,7 +181,8 @@ public static class Screens
     /// </summary>
     public static void Set(string name, string value)
     {
-        FieldInfo field = typeof(PlayerInformation).GetField(name) ?? typeof(Application).GetField(name);
+        FieldInfo field = typeof(PlayerInformation).GetField(name, BindingFlags.Public | BindingFlags.Static)
+            ?? typeof(Application).GetField(name);
         MethodInfo setter = typeof(PlayerInformation).GetMethod("Set" + char.ToUpper(name[0]) + name.Substring(1));
         if (field != null && field.FieldType == typeof(SceneData[]))
         {
