@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Sits on the persistent object and hands its clips on to statics that any scene can play.
+/// Sits on the persistent object and hands its clip on to a static that any scene can play.
 /// </summary>
 [Serializable]
 public class StaticAudioManager : MonoBehaviour

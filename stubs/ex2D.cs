@@ -2,6 +2,7 @@
 // keeps what it would draw (frame, text, alpha) and prints it. Global namespace, as src/ uses it.
 using UnityEngine;
 
+// src/ names the namespaces ex2D and ex2D.Detail; a type makes them exist.
 namespace ex2D.Detail
 {
     internal static class Namespaces
