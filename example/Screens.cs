@@ -14,6 +14,7 @@ public static class Screens
 {
     public static List<GameObject> objects = Engine.Frame(0f, 0);
     private static readonly List<GameObject> shown = new List<GameObject>();
+    private static readonly Dictionary<GameObject, GameObject> parents = new Dictionary<GameObject, GameObject>();
     private static readonly exAtlas atlas = new exAtlas();
 
     public static void Hangar()
@@ -104,8 +105,10 @@ public static class Screens
         {
             Screens.Object("enemy prefab", 0f, true), null, Screens.Object("missile prefab", 0f, true),
         };
-        Screens.Add<Tutorial01>("tutorial 1", 0f, true).root = Screens.Object("tutorial 1 panel", 0f, false);
-        Screens.Add<Tutorial02>("tutorial 2", 0f, true).root = Screens.Object("tutorial 2 panel", 0f, false);
+        Tutorial01 tutorial01 = Screens.Add<Tutorial01>("tutorial 1", 0f, true);
+        tutorial01.root = Screens.Child("tutorial 1 panel", tutorial01.gameObject);
+        Tutorial02 tutorial02 = Screens.Add<Tutorial02>("tutorial 2", 0f, true);
+        tutorial02.root = Screens.Child("tutorial 2 panel", tutorial02.gameObject);
         Screens.Wall("black wall").delayOpen = 0.5f;
         Screens.End();
     }
@@ -150,13 +153,13 @@ public static class Screens
     {
         for (int i = 0; i < Math.Round(seconds * 60f); i++)
         {
-            Screens.objects = Engine.Frame(1f / 60f, 0);
+            Screens.Frame(1f / 60f, 0);
         }
     }
 
     public static void Touch()
     {
-        Screens.objects = Engine.Frame(1f / 60f, 1);
+        Screens.Frame(1f / 60f, 1);
     }
 
     /// <summary>
@@ -172,7 +175,7 @@ public static class Screens
             gameObject.SendMessage("OnTriggerEnter", collider);
         }
         UnityEngine.Object.Destroy(other);
-        Screens.objects = Engine.Frame(0f, 0);
+        Screens.Frame(0f, 0);
     }
 
     /// <summary>
@@ -226,7 +229,20 @@ public static class Screens
         {
             gameObject.SendMessage(message, callback);
         }
-        Screens.objects = Engine.Frame(0f, 0);
+        Screens.Frame(0f, 0);
+    }
+
+    /// <summary>
+    /// Runs a frame; a child whose parent is gone goes with it, as the engine removes it.
+    /// </summary>
+    private static void Frame(float seconds, int touchCount)
+    {
+        Screens.objects = Engine.Frame(seconds, touchCount);
+        foreach (GameObject child in Screens.parents.Where(p => p.Key && !p.Value).Select(p => p.Key).ToArray())
+        {
+            UnityEngine.Object.Destroy(child);
+        }
+        Screens.objects.RemoveAll(o => !o);
     }
 
     private static object Parse(string value, Type type)
@@ -240,6 +256,7 @@ public static class Screens
         {
             UnityEngine.Object.Destroy(gameObject);
         }
+        Screens.parents.Clear();
     }
 
     /// <summary>
@@ -250,7 +267,7 @@ public static class Screens
     {
         Screens.shown.ForEach(o => o.SetActive(true));
         Screens.shown.Clear();
-        Screens.objects = Engine.Frame(0f, 0);
+        Screens.Frame(0f, 0);
     }
 
     private static GameObject Object(string name, float x, bool show)
@@ -264,6 +281,13 @@ public static class Screens
             Screens.shown.Add(gameObject);
         }
         return gameObject;
+    }
+
+    private static GameObject Child(string name, GameObject parent)
+    {
+        GameObject child = Screens.Object(name, 0f, false);
+        Screens.parents.Add(child, parent);
+        return child;
     }
 
     private static T Add<T>(string name, float x, bool show) where T : Component, new()

@@ -171,6 +171,7 @@ public class MissionTests : ScreenTest
         Screens.Wait(0.6f);
         Screens.Touch();
         Assert.Null(Find("tutorial 1"));
+        Assert.Null(Find("tutorial 1 panel"));
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(1, PlayerPrefs.GetInt("Tutorial01", 0));
         Screens.Mission();
