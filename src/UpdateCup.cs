@@ -14,7 +14,7 @@ public class UpdateCup : MonoBehaviour
     {
         // Shown against a fixed total of 75 cups.
         this.cupCountFont.text = string.Concat(new object[] { this.GetCupCount(), "/75" });
-        if (PlayerInformation.setGoldCupCount)
+        if (!PlayerInformation.setGoldCupCount)
         {
             PlayerInformation.setGoldCupCount = true;
             PlayerInformation.goldCupCount = this.GetCupCount();

@@ -50,17 +50,17 @@ public class MenuTests : ScreenTest
     [Fact]
     public void GoldCupsAreCountedAndANewBestIsReported()
     {
+        PlayerInformation.setGoldCupCount = false;
         PlayerInformation.goldCupCount = 0;
         Screens.Set("sceneDatas", "332,3");
         Screens.Map();
         Assert.Equal("3/75", Get<exSpriteFont>("gold cups").text);
-        Assert.Equal(1, this.Heard("score 3 reported to gold_cups"));
-        Screens.Map();
-        Assert.Equal(1, this.Heard("score 3 reported"));
+        Assert.Equal(0, this.Heard("reported"));
         Screens.Set("sceneDatas", "332,3,,3");
         Screens.Map();
+        Screens.Map();
         Assert.Equal("4/75", Get<exSpriteFont>("gold cups").text);
-        Assert.Equal(1, this.Heard("score 4 reported"));
+        Assert.Equal(1, this.Heard("score 4 reported to gold_cups"));
     }
 
     [Fact]
