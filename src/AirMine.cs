@@ -20,7 +20,7 @@ public class AirMine : MonoBehaviour
         return;
     }
 
-    public new void OpenFire()
+    public void OpenFire()
     {
         // The mine copy is not parented, so it outlives this object.
         Instantiate(this.airMine_Prefab, this.transform.position, this.transform.rotation);

@@ -9,7 +9,7 @@ public class AudioControl : MonoBehaviour
     /// <summary>
     /// An effectSound value of 1 means effects are off, so this object's audio source is disabled.
     /// </summary>
-    public new void Awake()
+    public void Awake()
     {
         if (PlayerInformation.effectSound == 1)
         {

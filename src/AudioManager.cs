@@ -16,7 +16,7 @@ public class AudioManager : MonoBehaviour
         return;
     }
 
-    public new IEnumerator PlayRadarLockedTarget()
+    public IEnumerator PlayRadarLockedTarget()
     {
         AudioSource.PlayClipAtPoint(this.radarLockedTarget, this.transform.position);
         yield return new WaitForSeconds(0.1f);

@@ -20,7 +20,7 @@ public class BGM : MonoBehaviour
         return;
     }
 
-    public new void Play()
+    public void Play()
     {
         // Scene index 4 uses the boss list; every other scene uses the normal list. The chosen
         // list must not be empty.
@@ -44,13 +44,13 @@ public class BGM : MonoBehaviour
         return;
     }
 
-    public new void VolumeTurnDown()
+    public void VolumeTurnDown()
     {
         this.InvokeRepeating("VolumeTurnDown2", 0.03f, 0.03f);
         return;
     }
 
-    public new void VolumeTurnDown2()
+    public void VolumeTurnDown2()
     {
         // Each call steps the volume down by that frame's deltaTime, every 0.03 s, until it
         // reaches 0.
@@ -63,13 +63,13 @@ public class BGM : MonoBehaviour
         return;
     }
 
-    public new void VolumeTurnUp()
+    public void VolumeTurnUp()
     {
         this.InvokeRepeating("VolumeTurnUp2", 0.03f, 0.03f);
         return;
     }
 
-    public new void VolumeTurnUp2()
+    public void VolumeTurnUp2()
     {
         // Fading up stops at 0.2, which is the music's full level here.
         base.audio.volume = Mathf.Clamp(base.audio.volume + UnityEngine.Time.deltaTime, 0f, 0.2f);

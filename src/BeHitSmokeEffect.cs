@@ -21,7 +21,7 @@ public class BeHitSmokeEffect : MonoBehaviour
     /// Resets alpha to 1 on every hit. The IsInvoking guard keeps repeated hits from stacking fade
     /// loops.
     /// </summary>
-    public new void StartSmoke()
+    public void StartSmoke()
     {
         int num = 1;
         Color startColor = base.particleSystem.startColor;
@@ -35,7 +35,7 @@ public class BeHitSmokeEffect : MonoBehaviour
         return;
     }
 
-    public new void PlaySmoke()
+    public void PlaySmoke()
     {
         // The alpha never drops below 0.1, so this smoke never stops by itself.
         float num = Mathf.Clamp(base.particleSystem.startColor.a - ((0.1f * Time.deltaTime)), 0.1f, 1f);
@@ -45,7 +45,7 @@ public class BeHitSmokeEffect : MonoBehaviour
         return;
     }
 
-    public new void StartSmoke1()
+    public void StartSmoke1()
     {
         int num = 1;
         Color startColor = base.particleSystem.startColor;
@@ -64,7 +64,7 @@ public class BeHitSmokeEffect : MonoBehaviour
     /// emitter stops, and the object is destroyed 3 s later so the particles already out can
     /// finish.
     /// </summary>
-    public new void PlaySmoke1()
+    public void PlaySmoke1()
     {
         float num = base.particleSystem.startColor.a - ((0.1f * Time.deltaTime));
         Color startColor = base.particleSystem.startColor;

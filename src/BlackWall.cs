@@ -26,7 +26,7 @@ public class BlackWall : MonoBehaviour
         this.openSpeed = 2f;
     }
 
-    public new void ActiveBlackWall()
+    public void ActiveBlackWall()
     {
         this.state = 0;
         int num = 0;
@@ -40,7 +40,7 @@ public class BlackWall : MonoBehaviour
     /// <summary>
     /// The callback runs once the screen is fully black, as clearing begins.
     /// </summary>
-    public new void ActiveBlackWall(ICallable func)
+    public void ActiveBlackWall(ICallable func)
     {
         this.func = func;
         this.state = 0;
@@ -94,7 +94,7 @@ public class BlackWall : MonoBehaviour
         return;
     }
 
-    public new void Open()
+    public void Open()
     {
         this.state = 1;
         if (this.func != null)
@@ -104,7 +104,7 @@ public class BlackWall : MonoBehaviour
         return;
     }
 
-    public new void StopBlackWall()
+    public void StopBlackWall()
     {
         this.enabled = false;
         return;

@@ -84,7 +84,7 @@ public class MissionPositionControl : MonoBehaviour
     /// Scrolls the given content so the last played mission within its group sits in view. For
     /// example, theLastSceneMissionNum 2 gives num 3 and x = -21.2.
     /// </summary>
-    public new void SetPosition(Transform contentTransform)
+    public void SetPosition(Transform contentTransform)
     {
         int num = PlayerInformation.theLastSceneMissionNum + 1;
         if (num == 5)

@@ -31,7 +31,7 @@ public class Tutorial01 : MonoBehaviour
     /// <summary>
     /// Pausing with timeScale 0 freezes scaled time, so the start is taken from real time.
     /// </summary>
-    public new void ShowTutorial()
+    public void ShowTutorial()
     {
         Time.timeScale = 0f;
         this.showing = true;
@@ -40,7 +40,7 @@ public class Tutorial01 : MonoBehaviour
         return;
     }
 
-    public new void DelayActive()
+    public void DelayActive()
     {
         this.activeTouch = true;
         return;

@@ -31,7 +31,7 @@ public class UpdateCup : MonoBehaviour
     /// Counts every '3' character across all grade strings, for example "332" adds 2. Null or empty
     /// grades add nothing.
     /// </summary>
-    public new int GetCupCount()
+    public int GetCupCount()
     {
         int num = 0;
         SceneData[] datas = PlayerInformation.sceneDatas;
@@ -59,7 +59,7 @@ public class UpdateCup : MonoBehaviour
         return num;
     }
 
-    public new void UpdateGameCenter()
+    public void UpdateGameCenter()
     {
         Social.ReportScore(PlayerInformation.goldCupCount, this.leaderboardId, delegate(bool success) { });
     }
