@@ -26,9 +26,4 @@ public class AirMine : MonoBehaviour
         Instantiate(this.airMine_Prefab, this.transform.position, this.transform.rotation);
         return;
     }
-
-    public void Main()
-    {
-    }
-
 }

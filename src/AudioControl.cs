@@ -17,8 +17,4 @@ public class AudioControl : MonoBehaviour
         }
         return;
     }
-
-    public void Main()
-    {
-    }
 }

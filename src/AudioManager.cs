@@ -23,8 +23,4 @@ public class AudioManager : MonoBehaviour
         AudioSource.PlayClipAtPoint(this.radarLockedTarget, this.transform.position);
         yield break;
     }
-
-    public void Main()
-    {
-	}
 }

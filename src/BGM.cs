@@ -80,8 +80,4 @@ public class BGM : MonoBehaviour
         }
         return;
     }
-
-    public void Main()
-    {
-    }
 }

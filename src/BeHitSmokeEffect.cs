@@ -78,8 +78,4 @@ public class BeHitSmokeEffect : MonoBehaviour
         }
         return;
     }
-
-    public void Main()
-    {
-    }
 }

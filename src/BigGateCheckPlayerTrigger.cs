@@ -22,8 +22,4 @@ public class BigGateCheckPlayerTrigger : MonoBehaviour
             index++;
         }
     }
-
-    public void Main()
-    {
-    }
 }

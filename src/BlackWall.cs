@@ -109,8 +109,4 @@ public class BlackWall : MonoBehaviour
         this.enabled = false;
         return;
     }
-
-    public void Main()
-    {
-    }
 }

@@ -112,8 +112,4 @@ public class MapPositionControl : MonoBehaviour
         // Missions 3 and below match no branch, so the map keeps its scene position.
         return;
     }
-
-    public void Main()
-    {
-	}
 }

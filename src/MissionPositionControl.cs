@@ -125,10 +125,4 @@ public class MissionPositionControl : MonoBehaviour
         // Only num values 1 to 5 move the content; any other value leaves it where it is.
         return;
     }
-
-    public void Main()
-    {
-	}
-
-
 }

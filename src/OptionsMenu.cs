@@ -48,9 +48,4 @@ public class OptionsMenu : MonoBehaviour
         }
         return;
     }
-
-    public void Main()
-    {
-    }
-
 }

@@ -28,8 +28,4 @@ public class PrefabInstantiate : MonoBehaviour
         }
         return;
     }
-
-    public void Main()
-    {
-    }
 }

@@ -70,8 +70,4 @@ public class Tutorial01 : MonoBehaviour
         }
         return;
     }
-
-    public void Main()
-    {
-    }
 }

@@ -70,8 +70,4 @@ public class Tutorial02 : MonoBehaviour
         }
         return;
     }
-
-    public void Main()
-    {
-    }
 }

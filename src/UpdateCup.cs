@@ -63,8 +63,4 @@ public class UpdateCup : MonoBehaviour
     {
         Social.ReportScore(PlayerInformation.goldCupCount, this.leaderboardId, delegate(bool success) { });
     }
-
-    public void Main()
-    {
-    }
 }
