@@ -23,9 +23,8 @@ public class BeHitSmokeEffect : MonoBehaviour
     /// </summary>
     public void StartSmoke()
     {
-        int num = 1;
         Color startColor = base.particleSystem.startColor;
-        float num2 = startColor.a = (float) num;
+        startColor.a = 1f;
         base.particleSystem.startColor = startColor;
         if (!this.IsInvoking("PlaySmoke"))
         {
@@ -38,18 +37,17 @@ public class BeHitSmokeEffect : MonoBehaviour
     public void PlaySmoke()
     {
         // The alpha never drops below 0.1, so this smoke never stops by itself.
-        float num = Mathf.Clamp(base.particleSystem.startColor.a - ((0.1f * Time.deltaTime)), 0.1f, 1f);
+        float alpha = Mathf.Clamp(base.particleSystem.startColor.a - (0.1f * Time.deltaTime), 0.1f, 1f);
         Color startColor = base.particleSystem.startColor;
-        float num2 = startColor.a = num;
+        startColor.a = alpha;
         base.particleSystem.startColor = startColor;
         return;
     }
 
     public void StartSmoke1()
     {
-        int num = 1;
         Color startColor = base.particleSystem.startColor;
-        float num2 = startColor.a = (float) num;
+        startColor.a = 1f;
         base.particleSystem.startColor = startColor;
         if (!this.IsInvoking("PlaySmoke1"))
         {
@@ -66,9 +64,9 @@ public class BeHitSmokeEffect : MonoBehaviour
     /// </summary>
     public void PlaySmoke1()
     {
-        float num = base.particleSystem.startColor.a - ((0.1f * Time.deltaTime));
+        float alpha = base.particleSystem.startColor.a - (0.1f * Time.deltaTime);
         Color startColor = base.particleSystem.startColor;
-        float num2 = startColor.a = num;
+        startColor.a = alpha;
         base.particleSystem.startColor = startColor;
         if (!(base.particleSystem.startColor.a > 0.01f))
         {

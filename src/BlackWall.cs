@@ -29,9 +29,8 @@ public class BlackWall : MonoBehaviour
     public void ActiveBlackWall()
     {
         this.state = 0;
-        int num = 0;
         Color color = this.blackWallBG.color;
-        float num2 = color.a = num;
+        color.a = 0f;
         this.blackWallBG.color = color;
         base.gameObject.SetActive(true);
         return;
@@ -44,9 +43,8 @@ public class BlackWall : MonoBehaviour
     {
         this.func = func;
         this.state = 0;
-        int num = 0;
         Color color = this.blackWallBG.color;
-        float num2 = color.a = num;
+        color.a = 0f;
         this.blackWallBG.color = color;
         base.gameObject.SetActive(true);
         return;
@@ -56,18 +54,17 @@ public class BlackWall : MonoBehaviour
     {
         if (this.state == 0)
         {
-            float num = this.blackWallBG.color.a + (Time.deltaTime * this.closeSpeed);
+            float alpha = this.blackWallBG.color.a + (Time.deltaTime * this.closeSpeed);
             Color color = this.blackWallBG.color;
-            float num2 = color.a = num;
+            color.a = alpha;
             this.blackWallBG.color = color;
             // Alpha is clamped to exactly 1. Open is scheduled only once, because this branch runs
             // every frame while the screen stays black.
             if (!(this.blackWallBG.color.a < 1f))
             {
-                int num3 = 1;
-                Color color2 = this.blackWallBG.color;
-                float num4 = color2.a = num3;
-                this.blackWallBG.color = color2;
+                Color finalColor = this.blackWallBG.color;
+                finalColor.a = 1f;
+                this.blackWallBG.color = finalColor;
                 if (!this.IsInvoking("Open"))
                 {
                     this.Invoke("Open", this.delayOpen);
@@ -76,18 +73,17 @@ public class BlackWall : MonoBehaviour
         }
         else
         {
-            float num5 = this.blackWallBG.color.a - (Time.deltaTime * this.openSpeed);
-            Color color3 = this.blackWallBG.color;
-            float num6 = color3.a = num5;
-            this.blackWallBG.color = color3;
+            float alpha = this.blackWallBG.color.a - (Time.deltaTime * this.openSpeed);
+            Color color = this.blackWallBG.color;
+            color.a = alpha;
+            this.blackWallBG.color = color;
             // After clearing, the wall resets to state 0 and hides, ready for the next use.
             if (!(this.blackWallBG.color.a > 0))
             {
                 this.state = 0;
-                int num7 = 0;
-                Color color4 = this.blackWallBG.color;
-                float num8 = color4.a = num7;
-                this.blackWallBG.color = color4;
+                Color finalColor = this.blackWallBG.color;
+                finalColor.a = 0f;
+                this.blackWallBG.color = finalColor;
                 base.gameObject.SetActive(false);
             }
         }
