@@ -13,100 +13,86 @@ public class MapPositionControl : MonoBehaviour
         int num = PlayerInformation.theLastMissionNum;
         if (num > 68)
         {
-            float x = -90f;
             Vector3 position = this.transform.localPosition;
-            position.x = x;
+            position.x = -90f;
             this.transform.localPosition = position;
         }
         else if (num > 63)
         {
-            float x = -88f;
             Vector3 position = this.transform.localPosition;
-            position.x = x;
+            position.x = -88f;
             this.transform.localPosition = position;
         }
         else if (num > 58)
         {
-            float x = -84f;
             Vector3 position = this.transform.localPosition;
-            position.x = x;
+            position.x = -84f;
             this.transform.localPosition = position;
         }
         else if (num > 53)
         {
-            float x = -76f;
             Vector3 position = this.transform.localPosition;
-            position.x = x;
+            position.x = -76f;
             this.transform.localPosition = position;
         }
         else if (num > 48)
         {
-            float x = -61.7f;
             Vector3 position = this.transform.localPosition;
-            position.x = x;
+            position.x = -61.7f;
             this.transform.localPosition = position;
         }
         else if (num > 44)
         {
-            float x = -58.5f;
             Vector3 position = this.transform.localPosition;
-            position.x = x;
+            position.x = -58.5f;
             this.transform.localPosition = position;
         }
         else if (num > 38)
         {
-            float x = -48.5f;
             Vector3 position = this.transform.localPosition;
-            position.x = x;
+            position.x = -48.5f;
             this.transform.localPosition = position;
         }
         else if (num > 33)
         {
-            float x = -41f;
             Vector3 position = this.transform.localPosition;
-            position.x = x;
+            position.x = -41f;
             this.transform.localPosition = position;
         }
         else if (num > 28)
         {
-            float x = -33f;
             Vector3 position = this.transform.localPosition;
-            position.x = x;
+            position.x = -33f;
             this.transform.localPosition = position;
         }
         else if (num > 23)
         {
-            float x = -29.2f;
             Vector3 position = this.transform.localPosition;
-            position.x = x;
+            position.x = -29.2f;
             this.transform.localPosition = position;
         }
         else if (num > 19)
         {
-            float x = -21.6f;
             Vector3 position = this.transform.localPosition;
-            position.x = x;
+            position.x = -21.6f;
             this.transform.localPosition = position;
         }
         else if (num > 13)
         {
-            float x = -18.3f;
             Vector3 position = this.transform.localPosition;
-            position.x = x;
+            position.x = -18.3f;
             this.transform.localPosition = position;
         }
         else if (num > 8)
         {
-            float x = -6f;
             Vector3 position = this.transform.localPosition;
-            position.x = x;
+            position.x = -6f;
             this.transform.localPosition = position;
         }
         else if (num > 3)
         {
-            float x = -1.8f;
             Vector3 position = this.transform.localPosition;
-            position.x = x;
+            position.x = -1.8f;
             this.transform.localPosition = position;
         }
         // Missions 3 and below match no branch, so the map keeps its scene position.

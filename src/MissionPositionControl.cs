@@ -89,37 +89,32 @@ public class MissionPositionControl : MonoBehaviour
         int num = PlayerInformation.theLastSceneMissionNum + 1;
         if (num == 5)
         {
-            float x = -41f;
             Vector3 position = contentTransform.localPosition;
-            position.x = x;
+            position.x = -41f;
             contentTransform.localPosition = position;
         }
         else if (num == 4)
         {
-            float x = -31.2f;
             Vector3 position = contentTransform.localPosition;
-            position.x = x;
+            position.x = -31.2f;
             contentTransform.localPosition = position;
         }
         else if (num == 3)
         {
-            float x = -21.2f;
             Vector3 position = contentTransform.localPosition;
-            position.x = x;
+            position.x = -21.2f;
             contentTransform.localPosition = position;
         }
         else if (num == 2)
         {
-            float x = -11f;
             Vector3 position = contentTransform.localPosition;
-            position.x = x;
+            position.x = -11f;
             contentTransform.localPosition = position;
         }
         else if (num == 1)
         {
-            float x = -1.4f;
             Vector3 position = contentTransform.localPosition;
-            position.x = x;
+            position.x = -1.4f;
             contentTransform.localPosition = position;
         }
         // Only num values 1 to 5 move the content; any other value leaves it where it is.
