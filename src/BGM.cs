@@ -26,16 +26,16 @@ public class BGM : MonoBehaviour
         // list must not be empty.
         if (PlayerInformation.sceneIndex != 4)
         {
-            AudioClip clip = this.normalBGMs[UnityEngine.Random.Range(0, ((Array) this.normalBGMs).Length)];
+            AudioClip clip = this.normalBGMs[UnityEngine.Random.Range(0, this.normalBGMs.Length)];
             this.bgmLength = (int) clip.length;
             base.audio.clip = clip;
             base.audio.Play();
         }
         else
         {
-            AudioClip clip2 = this.bossBGMs[UnityEngine.Random.Range(0, ((Array) this.bossBGMs).Length)];
-            this.bgmLength = (int) clip2.length;
-            base.audio.clip = clip2;
+            AudioClip clip = this.bossBGMs[UnityEngine.Random.Range(0, this.bossBGMs.Length)];
+            this.bgmLength = (int) clip.length;
+            base.audio.clip = clip;
             base.audio.Play();
         }
         // Reschedules itself after the clip length, truncated to whole seconds, plus a 2 s gap.
