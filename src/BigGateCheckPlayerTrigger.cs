@@ -8,18 +8,9 @@ public class BigGateCheckPlayerTrigger : MonoBehaviour
 
     public void OnTriggerEnter()
     {
-        Gate[] gateArray1 = this.gates;
-        int index = 0;
-        int num2 = gateArray1.Length;
-        while (true)
+        foreach (Gate gate in this.gates)
         {
-            if (index >= num2)
-            {
-                return;
-            }
-            Gate gate = gateArray1[index];
             gate.StartGate();
-            index++;
         }
     }
 }

@@ -12,19 +12,13 @@ public class PrefabInstantiate : MonoBehaviour
     /// </summary>
     public void Awake()
     {
-        Transform local1 = base.transform;
-        GameObject[] objArray1 = this.prefabs;
-        int index = 0;
-        int num2 = ((Array) objArray1).Length;
-        while (index < num2)
+        foreach (GameObject original in this.prefabs)
         {
-            GameObject original = objArray1[index];
             if (original)
             {
-                GameObject gameObject = (GameObject) UnityEngine.Object.Instantiate(original, local1.position, local1.rotation);
-                gameObject.SetActive(false);
+                GameObject copy = (GameObject) UnityEngine.Object.Instantiate(original, base.transform.position, base.transform.rotation);
+                copy.SetActive(false);
             }
-            index++;
         }
         return;
     }

@@ -2,7 +2,6 @@ using System;
 using ex2D;
 using ex2D.Detail;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class UpdateCup : MonoBehaviour
@@ -13,7 +12,7 @@ public class UpdateCup : MonoBehaviour
     public void Start()
     {
         // Shown against a fixed total of 75 cups.
-        this.cupCountFont.text = string.Concat(new object[] { this.GetCupCount(), "/75" });
+        this.cupCountFont.text = this.GetCupCount() + "/75";
         if (!PlayerInformation.setGoldCupCount)
         {
             PlayerInformation.setGoldCupCount = true;
@@ -33,30 +32,21 @@ public class UpdateCup : MonoBehaviour
     /// </summary>
     public int GetCupCount()
     {
-        int num = 0;
-        SceneData[] datas = PlayerInformation.sceneDatas;
-        SceneData[] dataArray2 = datas;
-        int index = 0;
-        int num3 = ((Array)dataArray2).Length;
-        while (index < num3)
+        int count = 0;
+        foreach (SceneData data in PlayerInformation.sceneDatas)
         {
-            SceneData data = dataArray2[index];
             if (!string.IsNullOrEmpty(data.missionFinishGrade))
             {
-                int length = (int)Extensions.get_length(data.missionFinishGrade);
-                int index2 = 0;
-                while (index2 < length)
+                foreach (char grade in data.missionFinishGrade)
                 {
-                    if (data.missionFinishGrade[index2].ToString().CompareTo("3") == 0)
+                    if (grade == '3')
                     {
-                        num++;
+                        count++;
                     }
-                    index2++;
                 }
             }
-            index++;
         }
-        return num;
+        return count;
     }
 
     public void UpdateGameCenter()

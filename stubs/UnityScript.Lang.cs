@@ -1,5 +1,5 @@
-// Stand-in for UnityScript.Lang, UnityScript's runtime library, which no registry serves: the two
-// built-ins that src/ calls.
+// Stand-in for UnityScript.Lang, UnityScript's runtime library, which no registry serves: the
+// built-in that src/ calls.
 using System.Globalization;
 
 namespace UnityScript.Lang
@@ -9,14 +9,6 @@ namespace UnityScript.Lang
         public static int parseInt(string value)
         {
             return int.Parse(value, CultureInfo.InvariantCulture);
-        }
-    }
-
-    public static class Extensions
-    {
-        public static int get_length(string value)
-        {
-            return value.Length;
         }
     }
 }
