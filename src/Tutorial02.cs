@@ -62,8 +62,8 @@ public class Tutorial02 : MonoBehaviour
         }
         if (this.showing)
         {
-            float num = Time.realtimeSinceStartup - this.time;
-            if (num > 2f)
+            float elapsed = Time.realtimeSinceStartup - this.time;
+            if (elapsed > 2f)
             {
                 this.DelayActive();
             }
